@@ -31,7 +31,7 @@ namespace ConsoleApplication_Selenium
 
         private static void _PostBackToKualitee(string status)
         {
-            string url = @"https://www.kualiteestaging.com/get-testcase-automation";
+            string url = Environment.GetEnvironmentVariable("KUALITEE_URL") ?? @"https://www.kualiteestaging.com/get-testcase-automation";
 
             string AutomationMachine="Selenium Server";
             int masterexecutionid = 37156;

@@ -46,12 +46,11 @@ namespace ConsoleApplication_Selenium
                 status = status,
                 testcaseid = testcaseid
             };
-            var p1 = JsonConvert.SerializeObject(dataToPass);
 
             using (WebClient client = new WebClient())
             {
                 var data = new NameValueCollection();
-                data["payload"] = p1;
+                data["payload"] = JsonConvert.SerializeObject(dataToPass);
 
                 client.UploadValues(address, "POST", data);
             }
